@@ -104,6 +104,8 @@ public static class Program
 					+ " tamer " + J03RunnerS.distancetotamer + " points " + J03MainS.Points;
 				break;
 		}
-		return Time.realtimeSinceStartup.ToString("F2", CultureInfo.InvariantCulture) + " " + state + " | " + string.Join(" | ", GUI.controls);
+		foreach (var c in GUI.controls)
+			state += " | " + c.style + (c.text == "" ? "" : " \"" + c.text.Replace("\n", "\\n") + "\"") + " " + c.rect + (c.enabled ? "" : " off");
+		return Time.realtimeSinceStartup.ToString("F2", CultureInfo.InvariantCulture) + " " + state;
 	}
 }

@@ -85,25 +85,20 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		/// <summary>The controls drawn in this frame: style, text and rect.</summary>
-		public static List<string> controls = new List<string>();
+		/// <summary>The controls drawn in this frame.</summary>
+		public static List<(string style, string text, Rect rect, bool enabled)> controls = new List<(string, string, Rect, bool)>();
 		public static GUISkin skin;
 		public static bool enabled = true;
 
-		internal static void Record(string style, string text, Rect rect)
-		{
-			controls.Add(style + (text == "" ? "" : " \"" + text.Replace("\n", "\\n") + "\"") + " " + rect + (enabled ? "" : " off"));
-		}
-
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			Record(style.name, text, position);
+			controls.Add((style.name, text, position, enabled));
 			return enabled && Input.click.HasValue && position.Contains(Input.click.Value);
 		}
 
 		public static void DrawTexture(Rect position, Texture image)
 		{
-			Record("texture " + (image == null ? "(none)" : image.name), "", position);
+			controls.Add(("texture " + (image == null ? "(none)" : image.name), "", position, enabled));
 		}
 	}
 
@@ -112,7 +107,7 @@ namespace UnityEngine
 		public static float VerticalScrollbar(float value, float size, float topValue, float bottomValue)
 		{
 			GUIStyle style = GUI.skin == null ? new GUIStyle() : GUI.skin.verticalScrollbar;
-			GUI.Record(style.name, value.ToString("F0"), new Rect(0, 0, 15, style.fixedHeight));
+			GUI.controls.Add((style.name, value.ToString("F0"), new Rect(0, 0, 15, style.fixedHeight), GUI.enabled));
 			return value;
 		}
 	}
