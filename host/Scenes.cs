@@ -23,7 +23,7 @@ public static class Scenes
 			"PaloIS : OTSprite PaloIS", "PaloDS : OTSprite PaloDS",
 			"Score : GUIText",
 			"Main : xa(myskin=Skin) ScoringS(scoreValueText=Score)",
-			"Player tag=Player scale=1,2,1 trigger : OTAnimatingSprite Player PlayerAnims",
+			"Player tag=Player scale=1,2,1 trigger box=0.1,0.5,1 : OTAnimatingSprite Player PlayerAnims",
 			"Sounds : OTSounds(soundClips=Risa,Balloonpop,Quack,Cannon,RatJump,Star,FireWorks,Dead,Wall,FinalBossAppears,FinalBossDead) SoundS",
 			"*Wall layer=8 scale=3,1,1 box : OTAnimatingSprite WallS WallAnims",
 			"*Star tag=Pickup trigger : OTAnimatingSprite PickupS StarAnims",

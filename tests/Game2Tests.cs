@@ -27,7 +27,7 @@ public class Game2Tests
 	[Fact]
 	public void BadguyDownEndsTheLevelWithStarsFromTheCaughtStars()
 	{
-		Play.Scene("J02", 1);
+		Play.Scene("J02", 3);
 		var log = new System.Collections.Generic.List<string>();
 		Play.Frames(300, () => { var d = GameObject.Find("Badobject"); var st = GameObject.FindGameObjectWithTag("Star"); log.Add(Time.time.ToString("F2") + " L" + mainJ02.Lives + " star " + (st == null ? "-" : st.transform.position.ToString() + st.name + st.rigidbody.velocity + st.collider.isTrigger + Time.deltaTime) + " ball " + GameObject.Find("Ball").transform.position + " pad " + PlayerJ02.Posx + " drop " + (d == null ? "" : d.transform.position + d.tag)); return Follow(); }, () => VariablesGlobales.end);
 		System.IO.File.WriteAllLines("/tmp/traj.log", log);

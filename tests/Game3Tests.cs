@@ -54,7 +54,7 @@ public class Game3Tests
 	[Fact]
 	public void RunnerReachesTheGoal()
 	{
-		Play.Scene("J03", 1);
+		Play.Scene("J03", 3);
 		var log = new System.Collections.Generic.List<string>();
 		Play.Frames(200, () => { var k = Run(); log.Add(Time.time.ToString("F2") + " " + J03RunnerS.PosRunner + " tamer " + J03RunnerS.distancetotamer + " keys " + string.Join(",", k) + " dead " + J03RunnerS.dead); return k; }, () => VariablesGlobales.end);
 		System.IO.File.WriteAllLines("/tmp/traj3.log", log);
