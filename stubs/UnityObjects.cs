@@ -289,7 +289,7 @@ namespace UnityEngine
 		public Vector3 size = Vector3.one;
 
 		/// <summary>World box: the size follows the object's scale, which is a sprite's size.</summary>
-		public void Bounds(out Vector3 min, out Vector3 max)
+		internal void Bounds(out Vector3 min, out Vector3 max)
 		{
 			Vector3 s = transform.localScale;
 			Vector3 c = transform.position + Vector3.Scale(center, s);

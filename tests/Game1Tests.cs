@@ -4,17 +4,17 @@ using Xunit;
 
 public class Game1Tests
 {
+	static (float dx, float dy) last;
+	static Dictionary<GameObject, Vector3> seen = new Dictionary<GameObject, Vector3>();
+
+	/// <summary>No wall (layer 8) within 3 units above either side of x.</summary>
 	static bool Free(float x, float y)
 	{
 		RaycastHit hit;
 		return !Physics.Raycast(new Vector3(x - 0.4f, y, 0), Vector3.up, out hit, 3, 256) && !Physics.Raycast(new Vector3(x + 0.4f, y, 0), Vector3.up, out hit, 3, 256);
 	}
 
-	public static List<string> dbg = new List<string>();
-	static (float dx, float dy) last = (0, 1);
-	static Dictionary<GameObject, Vector3> seen = new Dictionary<GameObject, Vector3>();
-
-	/// <summary>How near an enemy comes in the next moment if the player moves so: each enemy goes on as it went.</summary>
+	/// <summary>How near an enemy comes in the next moment if the player moves so, each enemy going on as it went.</summary>
 	static float Clearance(float dx, float dy)
 	{
 		float least = 99;
@@ -25,27 +25,31 @@ public class Game1Tests
 				Vector3 v = seen.TryGetValue(o, out before) ? (p - before) / Engine.Step : Vector3.zero;
 				for (float t = 0; t <= 1.2f; t += 0.05f)
 				{
-					Vector3 e = p + v * t, me = new Vector3(Player.Posx + dx * 5 * t, Player.Posy + dy * 5 * t, 0);
-					least = System.Math.Min(least, System.Math.Max(Mathf.Abs(e.x - me.x) - 0.7f, Mathf.Abs(e.y - me.y) - 1.0f));
+					Vector3 e = p + v * t;
+					least = System.Math.Min(least, System.Math.Max(Mathf.Abs(e.x - Player.Posx - dx * 5 * t) - 0.7f, Mathf.Abs(e.y - Player.Posy - dy * 5 * t) - 1.0f));
 				}
 			}
 		return least;
 	}
 
-	/// <summary>A player who climbs round the walls and keeps out of the enemies' way.</summary>
-	public static KeyCode[] Climb()
+	/// <summary>
+	/// A player who climbs, goes round the walls, keeps out of the enemies' way and at the top goes
+	/// to the princess.
+	/// </summary>
+	static KeyCode[] Climb()
 	{
-		float x = Player.Posx, y = Player.Posy;
-		float side = 0;
+		float x = Player.Posx, y = Player.Posy, side = 0;
 		if (!Free(x, y))
 			for (float d = 0.1f; d < 7 && side == 0; d += 0.1f)
 				side = x - d > -6.3f && Free(x - d, y) ? -1 : x + d < 6.3f && Free(x + d, y) ? 1 : 0;
 		GameObject princess = GameObject.FindGameObjectWithTag("Princess");
-		if (princess != null && y > 325) side = Mathf.Abs(princess.transform.position.x - x) < 0.3f ? 0 : princess.transform.position.x > x ? 1 : -1;
-		if (y > 325) last = (side, 1);
-		// The moves, best first: up (round a wall), aside, or stay.
+		if (princess != null && y > 325)
+		{
+			side = Mathf.Abs(princess.transform.position.x - x) < 0.3f ? 0 : princess.transform.position.x > x ? 1 : -1;
+			last = (side, 1);
+		}
 		var moves = new List<(float dx, float dy)> { last, (side, side == 0 || y > 325 ? 1 : 0), (side, 1), (-1, 1), (1, 1), (-1, 0), (1, 0), (0, 0) };
-		(float dx, float dy) best = moves[0];
+		var best = moves[0];
 		float most = -99;
 		foreach (var m in moves)
 		{
@@ -54,28 +58,65 @@ public class Game1Tests
 			if (c > 0.3f && (m != last || Free(x, y) || side == 0 || y > 325)) { best = m; break; }
 			if (c > most) { most = c; best = m; }
 		}
-		dbg.Add(Time.time.ToString("F2") + " at " + x + "," + y + " side " + side + " move " + best + " clear " + Clearance(best.dx, best.dy) + " blockedUp " + xa.blockedUp + " R " + xa.blockedRight + " isRight " + xa.isRight + " princess " + (princess == null ? "-" : princess.transform.position.ToString()));
 		last = best;
 		seen.Clear();
 		foreach (string tag in new[] { "Enemy", "FinalBoss" })
 			foreach (GameObject o in GameObject.FindGameObjectsWithTag(tag)) seen[o] = o.transform.position;
 		var keys = new List<KeyCode>();
 		if (best.dy > 0) keys.Add(KeyCode.W);
-		if (best.dx < 0) keys.Add(KeyCode.A);
-		if (best.dx > 0) keys.Add(KeyCode.D);
+		if (best.dx != 0) keys.Add(best.dx < 0 ? KeyCode.A : KeyCode.D);
 		return keys.ToArray();
 	}
 
 	[Fact]
-	public void ClimbToThePrincess()
+	public void ClimbingToThePrincessEndsTheLevelWithStarsFromTheScoreAndTheRecord()
 	{
-		Play.Scene("J01", 3);
-		var log = new List<string>();
-		int lives = 3;
-		Play.Frames(200, () => { var k = Climb(); if (xa.lives != lives) { lives = xa.lives; log.Add(Time.time.ToString("F2") + " lost at " + Player.Posx + "," + Player.Posy); foreach (Collider c in Engine.Colliders()) { GameObject o = c.gameObject; if (Vector3.Distance(o.transform.position, new Vector3(Player.Posx, Player.Posy, 0)) < 3) log.Add("  " + o.name + o.transform.position + o.tag); } } return k; }, () => VariablesGlobales.end);
-		System.IO.File.WriteAllLines("/tmp/traj1.log", log);
-		System.IO.File.WriteAllLines("/tmp/dbg1.log", dbg);
-		System.IO.File.WriteAllText("/tmp/t1.log", Program.Line() + " star " + VariablesGlobales.star + " " + string.Join(";", Play.Reports));
+		Play.Scene("J01", 1);
+		last = (0, 1);
+		float princessTouched = 0;
+		Play.Frames(200, () => { if (xa.LevelDone && princessTouched == 0) princessTouched = Time.time; return Climb(); }, () => VariablesGlobales.end);
+
 		Assert.True(VariablesGlobales.end);
+		Assert.InRange(Time.time - princessTouched, 4.9f, 5.2f);
+		Assert.Contains("sound FinalBossAppears", Play.Reports);
+		Assert.True(xa.Points > 0 && xa.Points % 20 == 0 && xa.Points <= 150);
+		Assert.Equal("SCORE " + xa.Points, Play.Drawn("Score"));
+		Assert.Equal(1, VariablesGlobales.star);
+		Assert.Equal(xa.Points, VariablesGlobales.puntuacion);
+		Assert.Equal(xa.Points, Play.Pref("juego1_nivel1"));
+		Assert.Equal(1, Play.Pref("juego1_nivel1_star"));
+	}
+
+	[Fact]
+	public void WallsStopTheClimbAndLosingAllLivesEndsWithStarZero()
+	{
+		Play.Scene("J01", 1);
+		Play.Hold(4, KeyCode.W);
+		// The first wall's underside is at 19.5; the upward rays are 1.5 long.
+		Assert.InRange(Player.Posy, 17.9f, 18.1f);
+		Assert.True(xa.blockedUp);
+
+		Play.Frames(0.7f, () => new[] { KeyCode.W, KeyCode.LeftArrow });
+		Play.Frames(60, () => new[] { KeyCode.W }, () => VariablesGlobales.end);
+		Assert.Equal(0, xa.lives);
+		Assert.Null(GameObject.Find("Player"));
+		Assert.Equal(0, VariablesGlobales.star);
+		Assert.Equal(-1, Play.Pref("juego1_nivel1"));
+	}
+
+	[Fact]
+	public void StarsFollowTheScoreAndOnlyAHigherScoreIsSaved()
+	{
+		foreach (var (points, stars) in new[] { (150, 1), (151, 2), (199, 2), (200, 3) })
+		{
+			Play.Scene("J01", 2, "juego1_nivel2=151\n");
+			Play.Frames(0.1f);
+			xa.Points = points;
+			xa.LevelDone = true;
+			Play.Frames(5.1f);
+			Assert.True(VariablesGlobales.end);
+			Assert.Equal(stars, VariablesGlobales.star);
+			Assert.Equal(points > 151 ? points : 151, Play.Pref("juego1_nivel2"));
+		}
 	}
 }

@@ -3,13 +3,16 @@ using Xunit;
 
 public class Game3Tests
 {
-	static bool Landing(float x, float z) { return Rope(x - 2, z) && Rope(x, z) && Rope(x + 3, z); }
+	static bool pressed;
 
+	/// <summary>Rope (layer 9) under the point of the lane.</summary>
 	static bool Rope(float x, float z)
 	{
 		RaycastHit hit;
 		return Physics.Raycast(new Vector3(x, 3, z), new Vector3(0, -1, 0), out hit, 5, 1 << 9);
 	}
+
+	static bool Landing(float x, float z) { return Rope(x - 2, z) && Rope(x, z) && Rope(x + 3, z); }
 
 	static bool Ahead(string tag, float from, float to, float z)
 	{
@@ -21,44 +24,128 @@ public class Game3Tests
 		return false;
 	}
 
-	/// <summary>A player who jumps gaps, obstacles and balloons, onto rope, changing lane when that is where the rope is.</summary>
-	static bool pressed;
-
-	static bool Trouble(Vector3 p, float within)
+	static bool Trouble(Vector3 p, float within, bool balloons)
 	{
 		for (float x = 2; x <= within; x += 2)
 			if (!Rope(p.x + x, p.z)) return true;
-		return Ahead("Obstacle", p.x, p.x + within + 2, p.z) || Ahead("Balloon", p.x, p.x + within, p.z);
+		return Ahead("Obstacle", p.x, p.x + within + 2, p.z) || (balloons && Ahead("Balloon", p.x, p.x + within, p.z));
 	}
 
-	public static KeyCode[] Run()
+	/// <summary>
+	/// A player who jumps a gap or an obstacle (and a balloon, or else seeks the balloons) as soon
+	/// as the jump lands on rope, forward or in the next lane, or else at the last moment. A key acts
+	/// when pressed, on the rope.
+	/// </summary>
+	static KeyCode[] Run(bool balloons)
 	{
 		Vector3 p = J03RunnerS.PosRunner;
 		GameObject clown = GameObject.Find("Clown");
 		Vector3 jump = clown.GetComponent<J03RunnerS>().jumpVelocity;
 		float reach = (jump.x + clown.rigidbody.velocity.x) * 2 * jump.y / 9.81f;
-		// Keys act on their press, and only on the rope.
-		pressed = !pressed && p.y < 1.4f && Mathf.Abs(clown.rigidbody.velocity.y) < 0.5f;
+		bool ready = !pressed && p.y < 1.4f && Mathf.Abs(clown.rigidbody.velocity.y) < 0.5f;
+		// One who seeks balloons jumps to the next lane when one lies there a little past the landing.
+		for (int lane = -1; lane <= 1 && ready && !balloons && !Ahead("Balloon", p.x, p.x + 60, p.z); lane += 2)
+			if (Mathf.Abs(p.z + 5 * lane) < 5.5f && Ahead("Balloon", p.x + reach + 3, p.x + reach + 40, p.z + 5 * lane)
+				&& Landing(p.x + reach, p.z + 5 * lane) && !Ahead("Obstacle", p.x, p.x + 20, p.z + 2.5f * lane))
+			{
+				pressed = true;
+				return new[] { lane > 0 ? KeyCode.A : KeyCode.D };
+			}
+		pressed = ready && Trouble(p, 14, balloons);
 		if (!pressed) return new KeyCode[0];
-		// Trouble ahead is jumped as soon as the jump lands on rope, or at the last moment.
-		if (!Trouble(p, 14)) return new KeyCode[0];
-		pressed = true;
 		if (Landing(p.x + reach, p.z)) return new[] { KeyCode.W };
 		if (p.z < 2.5f && Landing(p.x + reach, p.z + 5) && !Ahead("Obstacle", p.x, p.x + 20, p.z + 2.5f)) return new[] { KeyCode.A };
 		if (p.z > -2.5f && Landing(p.x + reach, p.z - 5) && !Ahead("Obstacle", p.x, p.x + 20, p.z - 2.5f)) return new[] { KeyCode.D };
-		pressed = Trouble(p, 4);
-		if (!pressed) return new KeyCode[0];
-		return new[] { KeyCode.W };
+		pressed = Trouble(p, 4, balloons);
+		return pressed ? new[] { KeyCode.W } : new KeyCode[0];
 	}
 
 	[Fact]
-	public void RunnerReachesTheGoal()
+	public void TheRunnerReachesTheGoalAndTheLevelEndsWithStarsFromTheScoreAndTheRecord()
 	{
-		Play.Scene("J03", 3);
-		var log = new System.Collections.Generic.List<string>();
-		Play.Frames(200, () => { var k = Run(); log.Add(Time.time.ToString("F2") + " " + J03RunnerS.PosRunner + " tamer " + J03RunnerS.distancetotamer + " keys " + string.Join(",", k) + " dead " + J03RunnerS.dead); return k; }, () => VariablesGlobales.end);
-		System.IO.File.WriteAllLines("/tmp/traj3.log", log);
-		System.IO.File.WriteAllText("/tmp/t3.log", Program.Line() + " star " + VariablesGlobales.star + " " + string.Join(";", Play.Reports));
+		Play.Scene("J03", 1);
+		Play.Frames(200, () => Run(true), () => VariablesGlobales.end);
+
 		Assert.True(VariablesGlobales.end);
+		Assert.False(J03RunnerS.dead);
+		Assert.InRange(J03RunnerS.distanceTraveled, 1500, 1560);
+		Assert.Contains("sound Jumpsound", Play.Reports);
+		Assert.Contains("sound Starsound", Play.Reports);
+		Assert.True(J03MainS.Points > 0 && J03MainS.Points <= 250);
+		Assert.Equal("SCORE " + J03MainS.Points, Play.Drawn("Score"));
+		Assert.Equal(1, VariablesGlobales.star);
+		Assert.Equal(J03MainS.Points, Play.Pref("juego3_nivel1"));
+		Assert.Equal(1, Play.Pref("juego3_nivel1_star"));
+	}
+
+	[Fact]
+	public void StarsRateTheScore()
+	{
+		foreach (var (points, stars) in new[] { (250, 1), (251, 2), (550, 2), (551, 3) })
+		{
+			Play.Scene("J03", 2);
+			Play.Frames(0.1f);
+			J03MainS.Points = points;
+			J03RunnerS.LevelDone = true;
+			Play.Frames(1);
+			Assert.Equal(stars, VariablesGlobales.star);
+		}
+	}
+
+	[Fact]
+	public void APickedStarLightsItsGlowForAMomentAndAFallKills()
+	{
+		Play.Scene("J03", 1);
+		Play.Frames(10, null, () => J03MainS.Points > 0);
+		Play.Frames(0.1f);
+		// The glow that J03StarS put 2 units above the star picked.
+		J03GlowS glow = null;
+		foreach (GameObject o in GameObject.FindGameObjectsWithTag("Untagged"))
+			if (o.GetComponent<J03GlowS>() != null && o.GetComponent<J03GlowS>().glowp.particleEmitter.emit) glow = o.GetComponent<J03GlowS>();
+		Assert.NotNull(glow);
+		Assert.True(glow.glows.particleEmitter.emit);
+		Vector3 at = glow.transform.position;
+		Play.Frames(2);
+		Assert.False(glow.glowp.particleEmitter.emit);
+		Assert.Equal(at, glow.transform.position);
+
+		// Left alone, the runner runs into a gap.
+		Play.Frames(30, null, () => J03RunnerS.dead);
+		Assert.True(J03RunnerS.PosRunner.y < -1);
+		Play.Frames(3.6f);
+		Assert.Contains("sound DeadSound", Play.Reports);
+		Assert.True(VariablesGlobales.end);
+		Assert.Equal(0, VariablesGlobales.star);
+		Assert.Equal(-1, Play.Pref("juego3_nivel1"));
+	}
+
+	[Fact]
+	public void BalloonsBringTheTamerCloserKeepComingAndThreeKill()
+	{
+		Play.Scene("J03", 1);
+		float tamer = 20;
+		Play.Frames(120, () =>
+		{
+			// Each balloon burst brings the tamer 5 closer.
+			Assert.True(J03RunnerS.distancetotamer == tamer || J03RunnerS.distancetotamer == tamer - 5);
+			tamer = J03RunnerS.distancetotamer;
+			// The lanes hold two balloons at most.
+			Assert.InRange(J03MainS.ControlBalloon, 0, 2);
+			return Run(false);
+		}, () => J03RunnerS.dead);
+		Play.Frames(0.1f);
+		Assert.Equal(5, J03RunnerS.distancetotamer);
+		Assert.Equal(3, Play.Reports.FindAll(r => r == "sound BalloonPop").Count);
+	}
+
+	[Fact]
+	public void AnObstacleKills()
+	{
+		Play.Scene("J03", 1);
+		Play.Frames(1);
+		GameObject cannon = (GameObject)Object.Instantiate(Resources.Load("canonLow"));
+		cannon.transform.position = J03RunnerS.PosRunner + new Vector3(5, -0.75f, 0);
+		Play.Frames(0.5f);
+		Assert.True(J03RunnerS.dead);
 	}
 }

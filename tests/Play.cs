@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -14,16 +15,39 @@ using Xunit;
 static class Play
 {
 	public static List<string> Reports = new List<string>();
+	static Dictionary<FieldInfo, object> fresh;
 
-	/// <summary>Starts as the program does: records read back from PlayerPrefs, then the scene.</summary>
-	public static void Scene(string scene, int level = 1, string prefs = "")
+	/// <summary>
+	/// The scripts' static fields (and the clock) as a new program has them, so that each test
+	/// plays as the program's first scene does whatever ran before it.
+	/// </summary>
+	static void Restart()
+	{
+		if (fresh == null)
+		{
+			fresh = new Dictionary<FieldInfo, object>();
+			foreach (Type t in typeof(Program).Assembly.GetTypes())
+				if ((t.Namespace == null || t == typeof(Time)) && !t.IsGenericTypeDefinition)
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+						if (!f.IsInitOnly && !f.IsLiteral && (f.FieldType.IsValueType || f.FieldType == typeof(string) || f.FieldType.IsArray))
+							fresh[f] = f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null);
+		}
+		foreach (var pair in fresh) pair.Key.SetValue(null, pair.Value is Array a ? a.Clone() : pair.Value);
+	}
+
+	/// <summary>A new program, with these PlayerPrefs (lines "key=value").</summary>
+	public static void Fresh(string prefs)
 	{
 		string path = Path.GetTempFileName();
 		File.WriteAllText(path, prefs);
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", path);
-		VariablesGlobales.sonido = true;
-		VariablesGlobales.saveData = new int[3, 3];
-		Time.timeScale = 1;
+		Restart();
+	}
+
+	/// <summary>Starts as the program does from the games menu: records read back from PlayerPrefs, then the scene.</summary>
+	public static void Scene(string scene, int level = 1, string prefs = "")
+	{
+		Fresh(prefs);
 		Reports.Clear();
 		Engine.Report = Reports.Add;
 		VariablesGlobales.LoadData();
@@ -52,13 +76,13 @@ static class Play
 		return null;
 	}
 
-	/// <summary>Clicks the middle of the control drawn in the last frame with that style.</summary>
+	/// <summary>Clicks the middle of the control drawn in the last frame with that style, and draws the next.</summary>
 	public static void Click(string style)
 	{
 		var c = GUI.controls.Find(x => x.style == style);
 		Assert.NotNull(c.style);
 		Input.click = new Vector2(c.rect.x + c.rect.width / 2, c.rect.y + c.rect.height / 2);
-		Frames(Engine.Step);
+		Frames(2 * Engine.Step);
 	}
 
 	public static int Pref(string key) { return PlayerPrefs.GetInt(key, -1); }
