@@ -6,9 +6,9 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Alpha1, Alpha2, Alpha3, Alpha4, A, D, W, S, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { Alpha1, Alpha2, Alpha3, Alpha4, A, D, W, Space, Escape, UpArrow, LeftArrow, RightArrow }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved }
 
 	public struct Touch
 	{
@@ -50,7 +50,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
+	public enum ScreenOrientation { Portrait }
 
 	public static class Screen
 	{

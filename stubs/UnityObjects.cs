@@ -302,14 +302,12 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider { }
 
-	public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
+	public enum ForceMode { VelocityChange }
 
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
-		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+		None = 0, FreezePositionX = 2, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationZ = 64, FreezeRotation = 112
 	}
 
 	public class Rigidbody : Component
@@ -347,7 +345,7 @@ namespace UnityEngine
 		public string text = "";
 	}
 
-	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
+	public enum WrapMode { Default, Loop }
 
 	public class Animation : Behaviour
 	{
