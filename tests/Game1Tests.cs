@@ -44,18 +44,16 @@ public class Game1Tests
 				side = x - d > -6.3f && Free(x - d, y) ? -1 : x + d < 6.3f && Free(x + d, y) ? 1 : 0;
 		GameObject princess = GameObject.FindGameObjectWithTag("Princess");
 		if (princess != null && y > 325)
-		{
 			side = Mathf.Abs(princess.transform.position.x - x) < 0.3f ? 0 : princess.transform.position.x > x ? 1 : -1;
-			last = (side, 1);
-		}
-		var moves = new List<(float dx, float dy)> { last, (side, side == 0 || y > 325 ? 1 : 0), (side, 1), (-1, 1), (1, 1), (-1, 0), (1, 0), (0, 0) };
+		// The way on first, then the dodge under way, then any other move, or else the least bad.
+		var moves = new List<(float dx, float dy)> { (side, side == 0 || y > 325 ? 1 : 0), last, (side, 1), (-1, 1), (1, 1), (-1, 0), (1, 0), (0, 0) };
 		var best = moves[0];
 		float most = -99;
 		foreach (var m in moves)
 		{
-			if (x + m.dx < -6.3f || x + m.dx > 6.3f) continue;
+			if (x + m.dx < -6.3f || x + m.dx > 6.3f || (m.dx > 0 && xa.blockedRight) || (m.dx < 0 && xa.blockedLeft)) continue;
 			float c = Clearance(m.dx, m.dy);
-			if (c > 0.3f && (m != last || Free(x, y) || side == 0 || y > 325)) { best = m; break; }
+			if (c > 0.3f) { best = m; break; }
 			if (c > most) { most = c; best = m; }
 		}
 		last = best;
