@@ -409,8 +409,7 @@ namespace UnityEngine
 		/// <summary>Runs the named method (private ones too) up to its first yield.</summary>
 		public void StartCoroutine(string methodName)
 		{
-			MethodInfo m = Engine.Message(GetType(), methodName);
-			StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[1]));
+			StartCoroutine((IEnumerator)Engine.Message(GetType(), methodName).Invoke(this, null));
 		}
 
 		public void StartCoroutine(IEnumerator routine)
