@@ -74,7 +74,6 @@ namespace UnityEngine
 				copy.components.Add(added);
 				map[c] = added;
 			}
-			copy.transform.CopyFrom(transform);
 			copy.transform.SetParent(parent, false);
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.Copy(copy.transform, map);
 			return copy;
@@ -219,13 +218,6 @@ namespace UnityEngine
 		Vector3 local;
 		Vector3 euler;
 		public Vector3 localScale = Vector3.one;
-
-		internal void CopyFrom(Transform t)
-		{
-			local = t.local;
-			euler = t.euler;
-			localScale = t.localScale;
-		}
 
 		public Vector3 localPosition { get { return local; } set { local = value; } }
 
