@@ -20,9 +20,6 @@ public class DuckLeftS : MonoBehaviour {
 		thisRenderer = renderer;
 	}
 	
-	/// <summary>
-	/// No quack on spawn, unlike the diagonal ducks.
-	/// </summary>
 	void Start () {
 		show = true;
 		mySprite = GetComponent<OTAnimatingSprite>();
@@ -35,6 +32,7 @@ public class DuckLeftS : MonoBehaviour {
 			Vector3 movement = new Vector3(Posx, Posy, 0.0f);
 			mySprite.transform.position = movement;
 			show=false;	
+			SoundS.boolquack = true;
 		}
 
 		// A quack is requested on any frame where Random.value exceeds duckquackprob.

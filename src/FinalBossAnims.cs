@@ -34,6 +34,8 @@ public class FinalBossAnims : MonoBehaviour {
 	}
 	
 	void Update () {
+		// Once dead, no other clip takes currentAnim back.
+		if (currentAnim == anim.Dead) return;
 		// Throwing is enabled 1.5 seconds after the entrance, once pausebegin finishes.
 		if (begin && currentAnim != anim.Begin) {
 			currentAnim = anim.Begin;
@@ -64,7 +66,7 @@ public class FinalBossAnims : MonoBehaviour {
 			SoundS.boolfinalbosslaugh = true;
 			
 		}
-		// Every trigger checks currentAnim, so the death clip and its coroutine start only once;
+		// The death clip and its coroutine start only once;
 		// pausedead destroys the boss after 2 seconds.
 		if (xa.LevelDone && currentAnim != anim.Dead) {
 			currentAnim = anim.Dead;

@@ -85,7 +85,6 @@ public class FinalBossS : MonoBehaviour {
 			Storm = (GameObject)Instantiate(Resources.Load("J01/Storm"));
 			StormS.Posx = 0;
 			StormS.Posy = xa.maximumheight-3;
-			StormS.finish = true;
 			MH = 2;
 		}
 
@@ -148,9 +147,10 @@ public class FinalBossS : MonoBehaviour {
 	}
 	void Boundaries() {
 				
-		// Flags are recomputed each frame with a 1.3 unit margin inside each screen edge.
-		blockedRight = false;
-		blockedLeft = false;
+		// Flags are recomputed each frame with a 1.3 unit margin inside each screen edge;
+		// once the level is done both stay set.
+		blockedRight = xa.LevelDone;
+		blockedLeft = xa.LevelDone;
 		if (mySprite.position.x > BG.ScreenSizeWidth / 2.0f - 1.3f) {
 			blockedRight = true;
 		}

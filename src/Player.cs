@@ -348,10 +348,10 @@ public class Player : MonoBehaviour
                     PlayerAnims.d2baub = true;
                 }
             }
-            // This branch differs from CannonLeftS: it does not set the balloon-pop sound.
             if (other.GetComponent<CannonRightS>())
             {
                 xa.lives--;
+                SoundS.boolballoonpop = true;
                 if (xa.lives == 2)
                 {
                     PlayerAnims.d3badb = true;

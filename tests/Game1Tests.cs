@@ -71,12 +71,26 @@ public class Game1Tests
 	{
 		Play.Scene("J01", 1);
 		last = (0, 1);
-		float princessTouched = 0;
-		Play.Frames(200, () => { if (xa.LevelDone && princessTouched == 0) princessTouched = Time.time; return Climb(); }, () => VariablesGlobales.end);
+		float princessTouched = 0, bossX = 0;
+		int stormBefore = 0, stormAfter = 0;
+		Play.Frames(200, () =>
+		{
+			GameObject boss = GameObject.FindGameObjectWithTag("FinalBoss");
+			if (xa.LevelDone && princessTouched == 0) { princessTouched = Time.time; bossX = boss.transform.position.x; }
+			// Once the level is done, the boss moves no more sideways.
+			if (xa.LevelDone && boss != null) Assert.Equal(bossX, boss.transform.position.x);
+			foreach (GameObject o in GameObject.FindGameObjectsWithTag("Untagged"))
+				if (o.GetComponent<StormS>() != null && o.particleEmitter.emit) { if (xa.LevelDone) stormAfter++; else stormBefore++; }
+			return Climb();
+		}, () => VariablesGlobales.end);
 
 		Assert.True(VariablesGlobales.end);
 		Assert.InRange(Time.time - princessTouched, 4.9f, 5.2f);
 		Assert.Contains("sound FinalBossAppears", Play.Reports);
+		// The boss's storm blows from its coming until the princess is touched; the boss dies once.
+		Assert.True(stormBefore > 60);
+		Assert.Equal(0, stormAfter);
+		Assert.Single(Play.Reports.FindAll(r => r == "sound FinalBossDead"));
 		Assert.True(xa.Points > 0 && xa.Points % 20 == 0 && xa.Points <= 150);
 		Assert.Equal("SCORE " + xa.Points, Play.Drawn("Score"));
 		Assert.Equal(1, VariablesGlobales.star);
