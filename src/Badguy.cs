@@ -57,6 +57,7 @@ public class Badguy : MonoBehaviour
 		livesBadguy = 3;
 		facingDir = 0;
 		state = 3;
+		timer = 0;
 		thisGameObject = gameObject;
 		thisRenderer = renderer;
 		fadeTime = 0;

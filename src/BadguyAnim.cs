@@ -47,11 +47,11 @@ public class BadguyAnim : MonoBehaviour
 		}
 		if (Badguy.facingDir == 6 && currentAnim != anim.RightSmoke) {
 			currentAnim = anim.RightSmoke;
-			mySprite.Play("izquierdaHumo");
+			mySprite.Play("derechaHumo");
 		}
 		if (Badguy.facingDir == 7 && currentAnim != anim.LeftSmoke) {
 			currentAnim = anim.LeftSmoke;
-			mySprite.Play("derechaHumo");
+			mySprite.Play("izquierdaHumo");
 		}
 	}
 }

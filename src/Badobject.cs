@@ -28,6 +28,7 @@ public class Badobject : MonoBehaviour
 	{
 		Posx=0;
 		Posy=0;
+		moveSpeed = 4f;
 		thisGameObject = gameObject;
 		thisRenderer = renderer;
 		falling = false;

@@ -36,6 +36,7 @@ public class Ball : MonoBehaviour
 	private void Awake () 
 	{
 		speedmax = 8f;
+		timer = 0;
 		Posx=0;
 		Posy=0;	
 		acceleration = 1.05f;
@@ -152,8 +153,8 @@ public class Ball : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Steering happens on leaving the paddle. Only positive components are clamped to speedmax
-	/// before the offset is applied.
+	/// Steering happens on leaving the paddle, as a mirror image on its left half. Both components
+	/// are clamped to ±speedmax before the offset is applied.
 	/// </summary>
 	void OnTriggerExit( Collider col )
 	{
@@ -161,23 +162,21 @@ public class Ball : MonoBehaviour
 		{
 			float diferencia = Posx-Pl.position.x;
 			
-			if (speed.x > speedmax) 
-				speed.x = speedmax;
-			if (speed.y > speedmax) 
-				speed.y = speedmax;
+			speed.x = Mathf.Clamp(speed.x, -speedmax, speedmax);
+			speed.y = Mathf.Clamp(speed.y, -speedmax, speedmax);
 			
 			
 			// Near the centre (≤0.15) x is halved. Within 0.6, if x is larger than y, the two are
 			// swapped for a steeper rise. Further out the offset is added: an offset of 1 turns
-			// (5,5) into (5.5,6).
+			// (5,5) into (5.5,6), and one of -1 turns (-5,5) into (-5.5,6).
 			if (Mathf.Abs(diferencia) <= 0.15f){
 				speed = new Vector2(speed.x - speed.x/2 , speed.y);
 			}
-			else if (Mathf.Abs(diferencia) <= 0.6f && speed.x > speed.y){
-				speed = new Vector2(speed.y , speed.x);
+			else if (Mathf.Abs(diferencia) <= 0.6f && Mathf.Abs(speed.x) > speed.y){
+				speed = new Vector2(Mathf.Sign(speed.x) * speed.y , Mathf.Abs(speed.x));
 			}
 			else {
-				speed = new Vector2(speed.x + diferencia/2 , speed.y + diferencia);
+				speed = new Vector2(speed.x + diferencia/2 , speed.y + Mathf.Abs(diferencia));
 			}
 		}
 	}
@@ -224,10 +223,8 @@ public class Ball : MonoBehaviour
 	{
 		timer += Time.deltaTime;
 		if (timer >= timerMax) {
-			if (speed.x > speedmax) 
-				speed.x = speedmax;
-			if (speed.y > speedmax) 
-				speed.y = speedmax;
+			speed.x = Mathf.Clamp(speed.x, -speedmax, speedmax);
+			speed.y = Mathf.Clamp(speed.y, -speedmax, speedmax);
 			speed = acceleration*speed;
 			timer = 0;
 		}

@@ -18,7 +18,7 @@ public class Balloon : MonoBehaviour
 	private Vector2 actualSize;
 	
 	private Color Red = new Color( 1, 0.5f, 0 );
-	private Color Yellow = new Color( 1, 0.3f, 1 );
+	private Color Yellow = new Color( 1, 1, 0.3f );
 	private Color Blue = new Color( 0.3f, 0.3f, 1 );
 	private Color Green = new Color( 0.3f, 1, 0.3f );
 	

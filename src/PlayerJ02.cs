@@ -38,8 +38,8 @@ public class PlayerJ02 : MonoBehaviour
 		movement *= Time.deltaTime * moveSpeed;
 		mySprite.position += (Vector2)movement;
 
-		// The whole paddle stays inside the limits.
-		float limit = mainJ02.LimiteX - mySprite.size.x / 2f;
+		// The whole paddle stays inside the limits, a ball's width clear of the posts.
+		float limit = mainJ02.LimiteX - mySprite.size.x / 2f - 0.5f;
 		if (mySprite.position.x > limit)
 		{
 			mySprite.position = new Vector2(limit, mySprite.position.y);

@@ -107,6 +107,9 @@ public class mainJ02 : MonoBehaviour {
 			}
 		}
 
+		// The score is copied to the global every frame, as xa does.
+		VariablesGlobales.puntuacion=sc.scoreValue;
+
 		// Ball.GameOver clears alive once the last ball is lost.
 		if (!alive)
 		{

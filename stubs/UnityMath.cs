@@ -103,6 +103,8 @@ namespace UnityEngine
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
+		public static float Clamp(float f, float min, float max) { return f < min ? min : f > max ? max : f; }
+		public static float Sign(float f) { return f >= 0 ? 1 : -1; }
 
 		public static float SmoothStep(float from, float to, float t)
 		{

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -6,9 +7,8 @@ public class Game2Tests
 	static Vector2 before;
 
 	/// <summary>
-	/// A player who shoots the waiting ball, goes where it will come down (clear of the posts,
-	/// where a ball on post and paddle at once turns back out) and keeps out from under a dropped
-	/// object that comes down first.
+	/// A player who shoots the waiting ball, goes where it will come down and keeps out from under a
+	/// dropped object that comes down first.
 	/// </summary>
 	static KeyCode[] Follow()
 	{
@@ -88,6 +88,10 @@ public class Game2Tests
 	public void MissedBallsAndDroppedObjectsCostLivesUntilTheLevelIsLost()
 	{
 		Play.Scene("J02", 2);
+		// The last level's score, then a hit on the Badguy as the ball gives it.
+		VariablesGlobales.puntuacion = 400;
+		Play.Frames(0.1f);
+		mainJ02.sc.ScoreAddBadguy();
 		// Left alone, the paddle is hit by what the Badguy drops over it.
 		Play.Frames(8, null, () => mainJ02.Lives < 3);
 		Assert.Equal(2, Scoring.lifeValue);
@@ -100,5 +104,32 @@ public class Game2Tests
 		Assert.False(mainJ02.alive);
 		Assert.Equal(0, VariablesGlobales.star);
 		Assert.Equal(-1, Play.Pref("juego2_nivel2"));
+		// The result panel shows this level's score.
+		Assert.Equal(100, VariablesGlobales.puntuacion);
+		Assert.Equal("100", Play.Drawn("Font"));
+	}
+
+	[Fact]
+	public void TheBallCaughtLeftOfTheCentreIsSteeredAsTheMirrorOfOneCaughtRight()
+	{
+		// Caught 1 off the centre (the offset is added), 0.2 off it (x and y swapped), and too fast (clamped).
+		foreach (var (offset, caught) in new[] { (1f, new Vector2(4, -4)), (0.2f, new Vector2(6, -5)), (1f, new Vector2(10, -10)) })
+		{
+			Vector2 left = Vector2.zero;
+			for (int side = -1; side <= 1; side += 2)
+			{
+				Play.Scene("J02", 1);
+				Play.Hold(2 * Engine.Step, KeyCode.W);
+				Ball ball = GameObject.Find("Ball").GetComponent<Ball>();
+				FieldInfo speed = typeof(Ball).GetField("speed", BindingFlags.NonPublic | BindingFlags.Instance);
+				ball.GetComponent<OTSprite>().position = new Vector2(side * offset, -10);
+				speed.SetValue(ball, new Vector2(side * caught.x, caught.y));
+				Play.Frames(0.3f);
+				Vector2 v = (Vector2)speed.GetValue(ball);
+				Assert.True(v.y > 0);
+				if (side < 0) left = v;
+				else Assert.Equal(new Vector2(-left.x, left.y), v);
+			}
+		}
 	}
 }
