@@ -87,7 +87,7 @@ public static class Scenes
 			"*Glow : J03GlowS", "GlowP in=Glow : ParticleEmitter", "GlowS in=Glow : ParticleEmitter",
 			"*Balloon tag=Balloon trigger : J03EBalloon",
 			"*canonLow tag=Obstacle trigger : ",
-			"*Barrier tag=Obstacle scale=7,3,0.5 trigger : ",
+			"*Barrier tag=Obstacle scale=7,10,0.5 trigger : ",
 			"*Monkey : J03MonkeyS Animation",
 			"*Label : GUIText",
 			"*end scale=1,10,10 : ",

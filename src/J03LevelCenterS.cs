@@ -322,7 +322,7 @@ using System.Collections.Generic;
 					o.renderer.enabled=false;
 				}
 				
-				o.transform.gameObject.GetComponent<BoxCollider>().enabled = true;
+				o.transform.gameObject.GetComponent<BoxCollider>().enabled = !finrope;
 				if (finrope==false) 
 				{
 					platform=(GameObject) Instantiate (Resources.Load ("Platform"));
@@ -339,8 +339,8 @@ using System.Collections.Generic;
 			{
 				contGap = 0;
 				Draw = true;
-				o.renderer.enabled = true;
-				o.transform.gameObject.GetComponent<BoxCollider>().enabled = true;
+				o.renderer.enabled = !finrope;
+				o.transform.gameObject.GetComponent<BoxCollider>().enabled = !finrope;
 				if (finrope==false) 
 				{
 					platform=(GameObject) Instantiate (Resources.Load ("Platform"));

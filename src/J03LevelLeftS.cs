@@ -38,6 +38,7 @@ public class J03LevelLeftS : MonoBehaviour {
 	
 	
 	void Start () {
+		Draw = false;
 		finrope = false;
 		objectQueue=new Queue<Transform>(numberOfObjects);
 		
@@ -174,7 +175,7 @@ public class J03LevelLeftS : MonoBehaviour {
 				if(contGap > maxGap){
 				contGap = 0;
 				Draw = true;
-					temp.renderer.enabled = true;
+					temp.renderer.enabled = !finrope;
 				if(!finrope){
 					temp.transform.gameObject.GetComponent<BoxCollider>().enabled = true;
 					}else{temp.transform.gameObject.GetComponent<BoxCollider>().enabled = false;}

@@ -104,9 +104,9 @@ public class J03LevelRightS : MonoBehaviour {
 		Transform rope = objectQueue.Dequeue();		
 		rope.localPosition = nextPosition;
 		
-		// The monkey spawns only if a recycle lands in the last 5 units of each 500, for example
-		// 995 to 999. DrawMonkey blocks repeats until it is re-armed below.
-		if ((int)J03RunnerS.distanceTraveled % 500 >= 495 && DrawMonkey)
+		// The monkey spawns when a recycle, one every 7 units, lands in the last 7 units of each
+		// 500, for example 993 to 999. DrawMonkey blocks repeats until it is re-armed below.
+		if ((int)J03RunnerS.distanceTraveled % 500 >= 493 && DrawMonkey)
 		{
 			monkey = (GameObject)Instantiate(Resources.Load("Monkey"));
 			position.x = J03RunnerS.PosRunner.x - 10.0f;
@@ -116,8 +116,8 @@ public class J03LevelRightS : MonoBehaviour {
 			DrawMonkey = false;
 		}
 		
-		// Re-arms in the windows 505 to 509 of each 510, for example 1015.
-		if ((int)J03RunnerS.distanceTraveled % 510 >= 505 && !DrawMonkey)
+		// Re-arms on the first recycle past that window, for example 1000.
+		if ((int)J03RunnerS.distanceTraveled % 500 < 493 && !DrawMonkey)
 		{			
 			DrawMonkey = true;
 		}

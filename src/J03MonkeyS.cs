@@ -24,7 +24,7 @@ public class J03MonkeyS : MonoBehaviour {
 
 		Text = (GameObject)Instantiate(Resources.Load("Label"));
 
-		aux = Mathf.FloorToInt(Random.value * 9.0f);
+		aux = Mathf.FloorToInt(Random.value * 10.0f);
 
 		if(VariablesGlobales.nivel == 1)
 		{

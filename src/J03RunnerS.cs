@@ -34,6 +34,7 @@ public class J03RunnerS : MonoBehaviour {
 	
 	private bool touchingPlatform; 
 	private bool jumping;
+	private bool fireworksStarted;
 	private BoxCollider boxCol;
 	private float distancewithoutballoon;
 	//Objetos estáticos accesibles en toda la escena
@@ -242,11 +243,11 @@ public class J03RunnerS : MonoBehaviour {
 	// The score is copied every frame so pausefinal reads the latest total.
 	VariablesGlobales.puntuacion=J03MainS.Points;
 
-	if (LevelDone) 
+	// The goal starts the fireworks and pausefinal once.
+	if (LevelDone && !fireworksStarted) 
 	{
+		fireworksStarted = true;
 		J03SoundS.fireworks = true;
-		// While LevelDone holds, a new coroutine starts each frame until end stops time. Every one
-		// of them writes the same star and record values.
 		StartCoroutine("pausefinal");
 	}
 

@@ -12,7 +12,18 @@ public class Game3Tests
 		return Physics.Raycast(new Vector3(x, 3, z), new Vector3(0, -1, 0), out hit, 5, 1 << 9);
 	}
 
-	static bool Landing(float x, float z) { return Rope(x - 2, z) && Rope(x, z) && Rope(x + 3, z); }
+	/// <summary>The goal of the level played.</summary>
+	static float Goal { get { return 1000 + 500 * VariablesGlobales.nivel; } }
+
+	/// <summary>On rope, or far enough past the goal (where no rope is) to be still in the air when the level ends.</summary>
+	static bool Landing(float x, float z) { return x > Goal + 25 || Rope(x - 2, z) && Rope(x, z) && Rope(x + 3, z); }
+
+	/// <summary>Where the rope that x lies on ends in the lane.</summary>
+	static float End(float x, float z)
+	{
+		while (Rope(x, z)) x++;
+		return x;
+	}
 
 	static bool Ahead(string tag, float from, float to, float z)
 	{
@@ -43,10 +54,18 @@ public class Game3Tests
 		Vector3 jump = clown.GetComponent<J03RunnerS>().jumpVelocity;
 		float reach = (jump.x + clown.rigidbody.velocity.x) * 2 * jump.y / 9.81f;
 		bool ready = !pressed && p.y < 1.4f && Mathf.Abs(clown.rigidbody.velocity.y) < 0.5f;
+		// Near the goal, one jumps to the next lane when its rope runs on further than this lane's.
+		for (int lane = -1; lane <= 1 && ready && p.x + 2 * reach > Goal; lane += 2)
+			if (Mathf.Abs(p.z + 5 * lane) < 5.5f && Landing(p.x + reach, p.z + 5 * lane) && End(p.x + reach, p.z + 5 * lane) > End(p.x, p.z)
+				&& !Ahead("Obstacle", p.x, p.x + reach, p.z + 2.5f * lane))
+			{
+				pressed = true;
+				return new[] { lane > 0 ? KeyCode.A : KeyCode.D };
+			}
 		// One who seeks balloons jumps to the next lane when one lies there a little past the landing.
 		for (int lane = -1; lane <= 1 && ready && !balloons && !Ahead("Balloon", p.x, p.x + 60, p.z); lane += 2)
 			if (Mathf.Abs(p.z + 5 * lane) < 5.5f && Ahead("Balloon", p.x + reach + 3, p.x + reach + 40, p.z + 5 * lane)
-				&& Landing(p.x + reach, p.z + 5 * lane) && !Ahead("Obstacle", p.x, p.x + 20, p.z + 2.5f * lane))
+				&& Landing(p.x + reach, p.z + 5 * lane) && !Ahead("Obstacle", p.x, p.x + reach, p.z + 2.5f * lane))
 			{
 				pressed = true;
 				return new[] { lane > 0 ? KeyCode.A : KeyCode.D };
@@ -54,8 +73,8 @@ public class Game3Tests
 		pressed = ready && Trouble(p, 14, balloons);
 		if (!pressed) return new KeyCode[0];
 		if (Landing(p.x + reach, p.z)) return new[] { KeyCode.W };
-		if (p.z < 2.5f && Landing(p.x + reach, p.z + 5) && !Ahead("Obstacle", p.x, p.x + 20, p.z + 2.5f)) return new[] { KeyCode.A };
-		if (p.z > -2.5f && Landing(p.x + reach, p.z - 5) && !Ahead("Obstacle", p.x, p.x + 20, p.z - 2.5f)) return new[] { KeyCode.D };
+		if (p.z < 2.5f && Landing(p.x + reach, p.z + 5) && !Ahead("Obstacle", p.x, p.x + reach, p.z + 2.5f)) return new[] { KeyCode.A };
+		if (p.z > -2.5f && Landing(p.x + reach, p.z - 5) && !Ahead("Obstacle", p.x, p.x + reach, p.z - 2.5f)) return new[] { KeyCode.D };
 		pressed = Trouble(p, 4, balloons);
 		return pressed ? new[] { KeyCode.W } : new KeyCode[0];
 	}
@@ -139,7 +158,7 @@ public class Game3Tests
 	}
 
 	[Fact]
-	public void AnObstacleKills()
+	public void AnObstacleKillsAndASideJumpAcrossTheBarrierMeetsIt()
 	{
 		Play.Scene("J03", 1);
 		Play.Frames(1);
@@ -147,5 +166,14 @@ public class Game3Tests
 		cannon.transform.position = J03RunnerS.PosRunner + new Vector3(5, -0.75f, 0);
 		Play.Frames(0.5f);
 		Assert.True(J03RunnerS.dead);
+
+		// As J03LevelLeftS places it, between the left and the centre lane, where a jump to the left crosses.
+		Play.Scene("J03", 1);
+		Play.Frames(1);
+		GameObject barrier = (GameObject)Object.Instantiate(Resources.Load("Barrier"));
+		barrier.transform.position = new Vector3(J03RunnerS.PosRunner.x + 31, 1, 2.3f);
+		Play.Frames(1.5f, () => new[] { KeyCode.A }, () => J03RunnerS.dead);
+		Assert.True(J03RunnerS.dead);
+		Assert.True(J03RunnerS.PosRunner.y > 3);
 	}
 }
