@@ -29,7 +29,7 @@ public static class Program
 		for (int i = 1; i < args.Length; i++)
 		{
 			string[] parts = args[i].Split('@');
-			if (parts.Length == 1 && numbers++ == 0 && scene.StartsWith("J0")) level = int.Parse(parts[0]);
+			if (parts.Length == 1 && numbers++ == 0 && (scene.StartsWith("J0") || scene == "Puntuacion2")) level = int.Parse(parts[0]);
 			else if (parts.Length == 1) seconds = Number(parts[0]);
 			else if (parts[0] == "click")
 			{
@@ -76,11 +76,8 @@ public static class Program
 	/// <summary>As the games menu does, sets the game and the level, then builds the scene.</summary>
 	public static void Play(string scene, int level)
 	{
-		if (scene.StartsWith("J0"))
-		{
-			VariablesGlobales.juego = scene[2] - '0';
-			VariablesGlobales.nivel = level;
-		}
+		if (scene.StartsWith("J0")) VariablesGlobales.juego = scene[2] - '0';
+		VariablesGlobales.nivel = level;
 		Scenes.Load(scene);
 	}
 

@@ -83,10 +83,10 @@ public class GUIscript : MonoBehaviour {
 		//Dibujamos los botones del juego Alada al Vuelo
 		if (VariablesGlobales.juego == 1)
 		{
-			if (GUI.Button(new Rect(Screen.width-280*horizontalScale, Screen.height-280*horizontalScale, 280*horizontalScale, 280*verticalScale), string.Empty, UP))
+			if (GUI.Button(new Rect(Screen.width-280*horizontalScale, Screen.height-280*verticalScale, 280*horizontalScale, 280*verticalScale), string.Empty, UP))
 			{
 			}
-			if (GUI.Button(new Rect(0, Screen.height-280*horizontalScale, 280*horizontalScale, 280*verticalScale), string.Empty, STOP))
+			if (GUI.Button(new Rect(0, Screen.height-280*verticalScale, 280*horizontalScale, 280*verticalScale), string.Empty, STOP))
 			{
 			}
 		}

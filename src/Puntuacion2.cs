@@ -75,13 +75,18 @@ public class Puntuacion2 : MonoBehaviour
 
         if (GUI.Button(new Rect(restartBx * SW, restartBy * SH, 185 * SW, 220 * SH), string.Empty, restartB))
         {
+            Application.LoadLevel("J0" + VariablesGlobales.juego);
         }
-        if (GUI.Button(new Rect(nextBx * SW, nextBy * SH, 199 * SW, 226 * SH), string.Empty, nextB))
+        // As the result panel's, the next button goes no further than level 3.
+        if (GUI.Button(new Rect(nextBx * SW, nextBy * SH, 199 * SW, 226 * SH), string.Empty, nextB) && VariablesGlobales.nivel < 3)
         {
+            VariablesGlobales.nivel++;
+            Application.LoadLevel("J0" + VariablesGlobales.juego);
         }
 
         if (GUI.Button(new Rect(returnBx * SW, returnBy * SH, 185 * SW, 220 * SH), string.Empty, returnB))
         {
+            Application.LoadLevel("MenuJuegos");
         }
 
         // Font size follows the vertical scale, so tam = 80 on a 600-high screen gives 40.

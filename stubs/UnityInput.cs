@@ -39,8 +39,15 @@ namespace UnityEngine
 			return false;
 		}
 
-		public static int touchCount { get { return 0; } }
-		public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException("index"); }
+		/// <summary>A click is also a tap: in its frame, one touch that began there, in screen coordinates (y up).</summary>
+		public static int touchCount { get { return click.HasValue ? 1 : 0; } }
+
+		public static Touch GetTouch(int index)
+		{
+			if (index >= touchCount) throw new ArgumentOutOfRangeException("index");
+			return new Touch { phase = TouchPhase.Began, position = new Vector2(click.Value.x, Screen.height - click.Value.y) };
+		}
+
 		public static Vector3 acceleration { get { return Vector3.zero; } }
 
 		internal static void EndFrame()

@@ -11,8 +11,10 @@ public class HudTests
 		Play.Click("GUI_Pausa");
 		Assert.Equal(0, Time.timeScale);
 		Assert.NotNull(Play.Drawn("MPausa_Continue"));
+		// The click is also a tap, which climbs in the frame before time stops.
+		float y = Player.Posy;
 		Play.Hold(1, KeyCode.W);
-		Assert.Equal(0, Player.Posy);
+		Assert.Equal(y, Player.Posy);
 
 		AudioSource music = GameObject.Find("HUD").GetComponent<AudioSource>();
 		Play.Click("MPausa_SoundOn");
@@ -87,6 +89,29 @@ public class HudTests
 		Assert.Null(Play.Drawn("MP_Next"));
 		Play.Click("MP_Return");
 		Assert.Equal("MenuJuegos", Engine.levelToLoad);
+	}
+
+	[Fact]
+	public void GameOnesUpButtonClimbsItsStopButtonStopsAndATapShootsInGameTwo()
+	{
+		Play.Scene("J01", 1);
+		Play.Frames(0.5f);
+		// Both buttons reach the screen's bottom, no further.
+		foreach (var c in GUI.controls.FindAll(c => c.style == "J01_UP" || c.style == "J01_STOP"))
+			Assert.Equal(Screen.height, c.rect.y + c.rect.height, 3);
+		Play.Click("J01_UP");
+		Play.Frames(1);
+		float y = Player.Posy;
+		Assert.True(y > 4);
+		Play.Click("J01_STOP");
+		Play.Frames(1);
+		Assert.InRange(Player.Posy, y, y + 0.2f);
+
+		Play.Scene("J02", 1);
+		Play.Frames(0.5f);
+		Input.click = new Vector2(240, 400);
+		Play.Frames(0.1f);
+		Assert.True(mainJ02.isShoot);
 	}
 
 	[Fact]
