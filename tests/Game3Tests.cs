@@ -15,7 +15,10 @@ public class Game3Tests
 	/// <summary>The goal of the level played.</summary>
 	static float Goal { get { return 1000 + 500 * VariablesGlobales.nivel; } }
 
-	/// <summary>On rope, or far enough past the goal (where no rope is) to be still in the air when the level ends.</summary>
+	/// <summary>
+	/// On rope, or far enough past the goal (where no rope is) to be still in the air when the level
+	/// ends.
+	/// </summary>
 	static bool Landing(float x, float z) { return x > Goal + 25 || Rope(x - 2, z) && Rope(x, z) && Rope(x + 3, z); }
 
 	/// <summary>Where the rope that x lies on ends in the lane.</summary>

@@ -97,8 +97,9 @@ public class HudTests
 		Play.Scene("J01", 1);
 		Play.Frames(0.5f);
 		// Both buttons reach the screen's bottom, no further.
-		foreach (var c in GUI.controls.FindAll(c => c.style == "J01_UP" || c.style == "J01_STOP"))
-			Assert.Equal(Screen.height, c.rect.y + c.rect.height, 3);
+		var buttons = GUI.controls.FindAll(c => c.style == "J01_UP" || c.style == "J01_STOP");
+		Assert.Equal(2, buttons.Count);
+		foreach (var c in buttons) Assert.Equal(Screen.height, c.rect.y + c.rect.height, 3);
 		Play.Click("J01_UP");
 		Play.Frames(1);
 		float y = Player.Posy;
