@@ -22,7 +22,7 @@ public class Balloons : MonoBehaviour
 		GameObject group = GameObject.Find("Balloons");
 		if( group != null )
 		{
-			c = numberBalloons;
+			c = numberBalloons - numberBalloons%10;
 			mainJ02.BalloonCount = c;
 			// Only full rows of 10 are created. For example, 25 gives 2 rows.
 			int numberRows = (int)c/10;

@@ -82,6 +82,13 @@ public class Game2Tests
 		Assert.Equal(29, mainJ02.BalloonCount);
 		Assert.Equal(1, mainJ02.Stars);
 		Assert.Null(GameObject.Find("Starballoon0_8"));
+
+		// Of 25 balloons only the two full rows are built, and they carry all the stars.
+		Play.Scene("J02", 1);
+		GameObject.Find("Balloons").GetComponent<Balloons>().numberBalloons = 25;
+		Play.Frames(0.1f);
+		Assert.Equal(12, Balloons.numberStars);
+		Assert.Equal(20, mainJ02.BalloonCount);
 	}
 
 	[Fact]
