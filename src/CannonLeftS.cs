@@ -78,6 +78,6 @@ public class CannonLeftS : MonoBehaviour {
 		thisGameObject.tag = "Untagged";
 		// Destroys the blast sprite here but not the ball, wall or particle object.
 		Destroy(thisGameObject);
-		Destroy(boomsprite);
+		Destroy(boomsprite.gameObject);
 	}
 }

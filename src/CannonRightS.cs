@@ -80,6 +80,6 @@ public class CannonRightS : MonoBehaviour {
 		thisGameObject.tag = "Untagged";
 		// Only the blast sprite is destroyed along with the cannon.
 		Destroy(thisGameObject);
-		Destroy(boomsprite);
+		Destroy(boomsprite.gameObject);
 	}
 }

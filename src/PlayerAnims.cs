@@ -31,6 +31,8 @@ public class PlayerAnims : MonoBehaviour {
 	/// frame. Lives outside 1 to 3 match nothing and keep the current clip.
 	/// </summary>
 	void Update () {
+		// While a hit's transition clip plays, the facing branches wait for pauseanim.
+		if (currentAnim == xa.anim.d3ba2b && d3badb && xa.lives == 2 || currentAnim == xa.anim.d2ba1b && d2baub) return;
 
 		if (xa.facingDir == 1 && currentAnim != xa.anim.Left3b && xa.lives == 3) {
 			currentAnim = xa.anim.Left3b;

@@ -758,14 +758,14 @@ public class xa : MonoBehaviour {
 			monster[28].GetComponent<CannonLeftS>().Posy=132;
 			enemybool[28]=false;
 		}
-		if (Player.Posy>-115 && enemybool[29])
+		if (Player.Posy>115 && enemybool[29])
 		{
 			monster[29] = OT.CreateSprite("Wall");
 			monster[29].GetComponent<WallS>().Posx=BG.ScreenSizeWidth/2-4;
 			monster[29].GetComponent<WallS>().Posy=130;
 			enemybool[29]=false;
 		}
-		if (Player.Posy>-115 && enemybool[30])
+		if (Player.Posy>115 && enemybool[30])
 		{
 			monster[30] = OT.CreateSprite("Wall");
 			monster[30].GetComponent<WallS>().Posx=BG.ScreenSizeWidth/2-8;

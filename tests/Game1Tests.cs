@@ -116,6 +116,31 @@ public class Game1Tests
 		Assert.Equal(-1, Play.Pref("juego1_nivel1"));
 	}
 
+	/// <summary>A duck where the player is, as xa spawns them.</summary>
+	static void Hit()
+	{
+		DuckRightS duck = OT.CreateObject("DuckRight").GetComponent<DuckRightS>();
+		duck.Posx = Player.Posx;
+		duck.Posy = Player.Posy;
+	}
+
+	[Fact]
+	public void EachHitPlaysItsDamageClipForHalfASecond()
+	{
+		Play.Scene("J01", 1);
+		Play.Hold(0.5f, KeyCode.W);
+		OTAnimatingSprite sprite = GameObject.Find("Player").GetComponent<OTAnimatingSprite>();
+		Hit();
+		Play.Frames(0.7f);
+		Assert.Equal("subir2b", sprite.animationName);
+		Hit();
+		Play.Frames(0.3f);
+		Assert.Equal(1, xa.lives);
+		Assert.Equal("2ba1b", sprite.animationName);
+		Play.Frames(0.3f);
+		Assert.Equal("subir1b", sprite.animationName);
+	}
+
 	[Fact]
 	public void StarsFollowTheScoreAndOnlyAHigherScoreIsSaved()
 	{
@@ -123,6 +148,8 @@ public class Game1Tests
 		{
 			Play.Scene("J01", 2, "juego1_nivel2=151\n");
 			Play.Frames(0.1f);
+			// Level 2's walls at 130 come when the player nears them, not at the start.
+			Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("Untagged"), o => o.GetComponent<WallS>() != null && o.GetComponent<WallS>().Posy == 130);
 			xa.Points = points;
 			xa.LevelDone = true;
 			Play.Frames(5.1f);
