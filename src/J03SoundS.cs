@@ -66,7 +66,7 @@ public class J03SoundS : MonoBehaviour {
 			void Update () 
 			{
 			// Sounds play only with sound enabled, time running at exactly 1 and soundon set.
-			// While paused or ended the flags stay set, and they play if time resumes.
+			// Otherwise the requests are dropped at the end, and none plays if time resumes.
 			if(VariablesGlobales.sonido & Time.timeScale==1)
 			{
 				if(star && J03MainS.soundon)
@@ -108,5 +108,6 @@ public class J03SoundS : MonoBehaviour {
 					fireworks = false;	
 				}
 			}
+			star = jump = cannon = dead = balloonpop = monkey = fireworks = false;
 			}
 }

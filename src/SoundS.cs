@@ -91,8 +91,8 @@ public class SoundS : MonoBehaviour {
 
 	void Update () {
         
-        // With sound off or the game paused, flags stay raised and play all at once when sound
-        // returns and timeScale is 1 again.
+        // With sound off or the game paused, requests are dropped at the end, so none plays long
+        // after its event.
         if (VariablesGlobales.sonido == true) {
         if (Time.timeScale == 1) {
             if (boolfinalbosslaugh == true) {
@@ -154,5 +154,6 @@ public class SoundS : MonoBehaviour {
             }
         }
         }
+        boolfinalbosslaugh = boolballoonpop = boolquack = boolcannon = boolratjump = boolstar = boolfireworks = booldead = boolwall = boolfinalbossappears = boolfinalbossdead = false;
 	}
 }

@@ -24,6 +24,10 @@ public class SoundTests
 		Assert.Equal(0, Played("Dead"));
 		Play.Click("MPausa_Continue");
 		Play.Frames(0.5f);
+		// A request made with sound off is dropped; one made now plays.
+		Assert.Equal(0, Played("Dead"));
+		SoundS.booldead = true;
+		Play.Frames(0.5f);
 		Assert.Equal(1, Played("Dead"));
 
 		Play.Scene("J03", 1);
@@ -33,6 +37,9 @@ public class SoundTests
 		Play.Frames(0.5f);
 		Assert.Equal(0, Played("Monkey_Sound"));
 		VariablesGlobales.sonido = true;
+		Play.Frames(0.5f);
+		Assert.Equal(0, Played("Monkey_Sound"));
+		J03SoundS.monkey = true;
 		Play.Frames(0.5f);
 		Assert.Equal(1, Played("Monkey_Sound"));
 	}
