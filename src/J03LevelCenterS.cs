@@ -169,44 +169,6 @@ using System.Collections.Generic;
         Transform o = objectQueue.Dequeue();
         o.localPosition = nextPosition;
 
-		//Relacionado con la instanciación de la estrella
-		if (Random.value > starprob && Draw == true && o.renderer.enabled == true && finrope==false) 
-		{
-			
-			star = (GameObject) Instantiate (Resources.Load ("Star"));
-			star.transform.position = new Vector3 (o.transform.position.x, o.transform.position.y + 2.0f, o.transform.position.z);
-			
-		} 
-
-		//Relacionado con la instanciación del cañon y del globo
-		else 
-		{
-			//Controlador de instanciación del cañon, como máximo 1 cañon
-			if (Random.value > cannonprob && Draw == true && o.renderer.enabled == true && J03MainS.ControlCannon<1 && finrope==false) 
-			{
-				
-				cannon = (GameObject) Instantiate (Resources.Load ("canonLow"));
-				cannon.transform.position = new Vector3 (o.transform.position.x, o.transform.position.y + 0.5f, o.transform.position.z - 0.5f);
-				// The caps depend on J03MainS counters, which this class only ever increments.
-				J03MainS.ControlCannon = J03MainS.ControlCannon+1;
-				
-
-			}
-
-			//Controlador de instanciación del globo, como máximo 2 globos
-			else if (Random.value > balloonprob && Draw == true && o.renderer.enabled == true && J03MainS.ControlBalloon<2 && finrope==false)
-			{
-				
-			    balloon = (GameObject) Instantiate (Resources.Load ("Balloon"));
-				balloon.transform.position = new Vector3 (o.transform.position.x, o.transform.position.y, o.transform.position.z); 
-				J03MainS.ControlBalloon = J03MainS.ControlBalloon+1;
-
-
-			}
-
-
-		}
-
 		//relacionado con la instanciación de la cuerda
 		if (Draw) {
 
@@ -360,6 +322,44 @@ using System.Collections.Generic;
 			}
 		}
 	
+
+		//Relacionado con la instanciación de la estrella
+		if (Random.value > starprob && Draw == true && o.renderer.enabled == true && finrope==false) 
+		{
+			
+			star = (GameObject) Instantiate (Resources.Load ("Star"));
+			star.transform.position = new Vector3 (o.transform.position.x, o.transform.position.y + 2.0f, o.transform.position.z);
+			
+		} 
+
+		//Relacionado con la instanciación del cañon y del globo
+		else 
+		{
+			//Controlador de instanciación del cañon, como máximo 1 cañon
+			if (Random.value > cannonprob && Draw == true && o.renderer.enabled == true && J03MainS.ControlCannon<1 && finrope==false) 
+			{
+				
+				cannon = (GameObject) Instantiate (Resources.Load ("canonLow"));
+				cannon.transform.position = new Vector3 (o.transform.position.x, o.transform.position.y + 0.5f, o.transform.position.z - 0.5f);
+				// The caps depend on J03MainS counters, which this class only ever increments.
+				J03MainS.ControlCannon = J03MainS.ControlCannon+1;
+				
+
+			}
+
+			//Controlador de instanciación del globo, como máximo 2 globos
+			else if (Random.value > balloonprob && Draw == true && o.renderer.enabled == true && J03MainS.ControlBalloon<2 && finrope==false)
+			{
+				
+			    balloon = (GameObject) Instantiate (Resources.Load ("Balloon"));
+				balloon.transform.position = new Vector3 (o.transform.position.x, o.transform.position.y, o.transform.position.z); 
+				J03MainS.ControlBalloon = J03MainS.ControlBalloon+1;
+
+
+			}
+
+
+		}
 
         // Segments are spaced at 1.4 times their x scale. For example, a scale of 10 puts the next
         // slot 14 units further on.

@@ -93,28 +93,6 @@ public class J03LevelLeftS : MonoBehaviour {
 		Transform temp=objectQueue.Dequeue();
 		temp.localPosition=nextPosition;
 
-		// Each branch draws its own Random.value, so a starprob of 0.9 gives about a 10% chance of
-		// a star, and a segment gets at most one item.
-		if (Random.value>starprob && Draw && temp.renderer.enabled && !finrope) {
-			star = (GameObject)Instantiate(Resources.Load("Star"));
-			star.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y+2, temp.transform.position.z);
-
-		}
-		else if (Random.value>cannonprob && Draw && temp.renderer.enabled && J03MainS.ControlCannon<1  && !finrope) {
-			cannon = (GameObject) Instantiate(Resources.Load("canonLow"));
-			cannon.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y+0.5f, temp.transform.position.z-0.5f);
-			J03MainS.ControlCannon++;
-		}else if (Random.value>balloonprob && Draw && temp.renderer.enabled && J03MainS.ControlBalloon<2  && !finrope) {
-			balloon = (GameObject) Instantiate(Resources.Load("Balloon"));
-			balloon.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y, temp.transform.position.z);
-			J03MainS.ControlBalloon++;
-
-		}else if (Random.value>barrierprob && Draw && temp.renderer.enabled && J03MainS.ControlBarrier<1 && !finrope) {
-			barrier = (GameObject) Instantiate(Resources.Load("Barrier"));
-			barrier.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y+1, temp.transform.position.z-2.5f);
-			J03MainS.ControlBarrier++;
-		}
-
 		if (Draw){
 
 			if(contRope < minRope){				
@@ -212,6 +190,28 @@ public class J03LevelLeftS : MonoBehaviour {
 			
 		}
 		
+		// Each branch draws its own Random.value, so a starprob of 0.9 gives about a 10% chance of
+		// a star, and a segment gets at most one item.
+		if (Random.value>starprob && Draw && temp.renderer.enabled && !finrope) {
+			star = (GameObject)Instantiate(Resources.Load("Star"));
+			star.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y+2, temp.transform.position.z);
+
+		}
+		else if (Random.value>cannonprob && Draw && temp.renderer.enabled && J03MainS.ControlCannon<1  && !finrope) {
+			cannon = (GameObject) Instantiate(Resources.Load("canonLow"));
+			cannon.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y+0.5f, temp.transform.position.z-0.5f);
+			J03MainS.ControlCannon++;
+		}else if (Random.value>balloonprob && Draw && temp.renderer.enabled && J03MainS.ControlBalloon<2  && !finrope) {
+			balloon = (GameObject) Instantiate(Resources.Load("Balloon"));
+			balloon.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y, temp.transform.position.z);
+			J03MainS.ControlBalloon++;
+
+		}else if (Random.value>barrierprob && Draw && temp.renderer.enabled && J03MainS.ControlBarrier<1 && !finrope) {
+			barrier = (GameObject) Instantiate(Resources.Load("Barrier"));
+			barrier.transform.position = new Vector3(temp.transform.position.x, temp.transform.position.y+1, temp.transform.position.z-2.5f);
+			J03MainS.ControlBarrier++;
+		}
+
 		nextPosition.x+=temp.localScale.x*1.4f;
 		objectQueue.Enqueue(temp);
 

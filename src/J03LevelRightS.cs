@@ -136,40 +136,6 @@ public class J03LevelRightS : MonoBehaviour {
 		tiempo += Time.deltaTime;
 		RenderSettings.fogColor = Color.Lerp(startcolor, fadecolor, tiempo);
 		
-		// Each check draws a fresh Random.value, so the spawn chance is 1 minus the prob field.
-		// The else-if chain puts at most one object on a segment, and stars are checked first.
-		// renderer.enabled still reflects this segment's previous placement, because visibility is
-		// set further down.
-		if (Random.value > starprob && Draw && rope.renderer.enabled && !finrope) 
-		{		
-			star = (GameObject)Instantiate(Resources.Load("Star"));		
-			star.transform.position = new Vector3(rope.transform.position.x, rope.transform.position.y + 2.0f, rope.transform.position.z);			
-		}
-
-		else if (Random.value > cannonprob && Draw && rope.renderer.enabled && J03MainS.ControlCannon < 1 && !finrope ) 
-		{		
-			cannon = (GameObject)Instantiate(Resources.Load("canonLow"));		
-			cannon.transform.position = new Vector3(rope.transform.position.x, rope.transform.position.y + 0.5f, rope.transform.position.z - 0.5f);
-
-			J03MainS.ControlCannon ++;
-		}
-
-		else if (Random.value > balloonprob && Draw && rope.renderer.enabled && J03MainS.ControlBalloon < 2 && !finrope) 
-		{		
-			balloon = (GameObject)Instantiate(Resources.Load("Balloon"));		
-			balloon.transform.position = new Vector3(rope.transform.position.x, rope.transform.position.y, rope.transform.position.z);
-			
-			J03MainS.ControlBalloon ++;
-		}
-
-		else if (Random.value > barrierprob && Draw && rope.renderer.enabled && J03MainS.ControlBarrier < 1 && !finrope) 
-		{		
-			barrier = (GameObject)Instantiate(Resources.Load("Barrier"));		
-			barrier.transform.position = new Vector3(rope.transform.position.x, rope.transform.position.y + 1.0f, rope.transform.position.z + 2.5f);
-			
-			J03MainS.ControlBarrier ++;
-		}
-
 		if (Draw)
 		{
 			// The first minRope segments of a run are always rope, unless finrope hides them.
@@ -241,6 +207,39 @@ public class J03LevelRightS : MonoBehaviour {
 				rope.renderer.enabled = false;
 				rope.transform.gameObject.GetComponent<BoxCollider>().enabled = false;
 			}
+		}
+
+		// Each check draws a fresh Random.value, so the spawn chance is 1 minus the prob field.
+		// The else-if chain puts at most one object on a segment, and stars are checked first.
+		// Draw and renderer.enabled are this segment's own, set above.
+		if (Random.value > starprob && Draw && rope.renderer.enabled && !finrope) 
+		{		
+			star = (GameObject)Instantiate(Resources.Load("Star"));		
+			star.transform.position = new Vector3(rope.transform.position.x, rope.transform.position.y + 2.0f, rope.transform.position.z);			
+		}
+
+		else if (Random.value > cannonprob && Draw && rope.renderer.enabled && J03MainS.ControlCannon < 1 && !finrope ) 
+		{		
+			cannon = (GameObject)Instantiate(Resources.Load("canonLow"));		
+			cannon.transform.position = new Vector3(rope.transform.position.x, rope.transform.position.y + 0.5f, rope.transform.position.z - 0.5f);
+
+			J03MainS.ControlCannon ++;
+		}
+
+		else if (Random.value > balloonprob && Draw && rope.renderer.enabled && J03MainS.ControlBalloon < 2 && !finrope) 
+		{		
+			balloon = (GameObject)Instantiate(Resources.Load("Balloon"));		
+			balloon.transform.position = new Vector3(rope.transform.position.x, rope.transform.position.y, rope.transform.position.z);
+			
+			J03MainS.ControlBalloon ++;
+		}
+
+		else if (Random.value > barrierprob && Draw && rope.renderer.enabled && J03MainS.ControlBarrier < 1 && !finrope) 
+		{		
+			barrier = (GameObject)Instantiate(Resources.Load("Barrier"));		
+			barrier.transform.position = new Vector3(rope.transform.position.x, rope.transform.position.y + 1.0f, rope.transform.position.z + 2.5f);
+			
+			J03MainS.ControlBarrier ++;
 		}
 		// The track advances whether or not the segment is visible, so gaps keep the same spacing
 		// as rope.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -73,7 +74,8 @@ public class Game3Tests
 				pressed = true;
 				return new[] { lane > 0 ? KeyCode.A : KeyCode.D };
 			}
-		pressed = ready && Trouble(p, 14, balloons);
+		// One who seeks balloons jumps no sooner than the last moment while one lies ahead.
+		pressed = ready && Trouble(p, 14, balloons) && (balloons || !Ahead("Balloon", p.x, p.x + 14, p.z) || Trouble(p, 4, false));
 		if (!pressed) return new KeyCode[0];
 		if (Landing(p.x + reach, p.z)) return new[] { KeyCode.W };
 		if (p.z < 2.5f && Landing(p.x + reach, p.z + 5) && !Ahead("Obstacle", p.x, p.x + reach, p.z + 2.5f)) return new[] { KeyCode.A };
@@ -82,11 +84,22 @@ public class Game3Tests
 		return pressed ? new[] { KeyCode.W } : new KeyCode[0];
 	}
 
+	/// <summary>Each star, obstacle or balloon put since the last look stands on a segment that is shown, or beside it (a barrier).</summary>
+	static void OnShownRope(HashSet<GameObject> seen)
+	{
+		foreach (string tag in new[] { "Star", "Obstacle", "Balloon" })
+			foreach (GameObject o in GameObject.FindGameObjectsWithTag(tag))
+				if (seen.Add(o))
+					Assert.Contains(GameObject.FindGameObjectsWithTag("Untagged"), r => r.layer == 9 && r.renderer.enabled && Mathf.Abs(r.transform.position.x - o.transform.position.x) < 0.01f
+						&& Mathf.Abs(r.transform.position.z - o.transform.position.z) is <= 0.5f or (> 2.49f and < 2.51f));
+	}
+
 	[Fact]
 	public void TheRunnerReachesTheGoalAndTheLevelEndsWithStarsFromTheScoreAndTheRecord()
 	{
 		Play.Scene("J03", 1);
-		Play.Frames(200, () => Run(true), () => VariablesGlobales.end);
+		var seen = new HashSet<GameObject>();
+		Play.Frames(200, () => { OnShownRope(seen); return Run(true); }, () => VariablesGlobales.end);
 
 		Assert.True(VariablesGlobales.end);
 		Assert.False(J03RunnerS.dead);
