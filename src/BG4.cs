@@ -38,8 +38,7 @@ public class BG4 : MonoBehaviour
 		ScreenSizeWidth = OT.view.worldRect.width;
 		
 		Vector3 newScale = new Vector3(ScreenSizeWidth, 20f, 0);
-		// The cast drops z, so only the view width and height 20 reach the sprite.
-		mySprite.size = (Vector2)newScale;
+		mySprite.size = newScale;
 		newScale = new Vector3(0f, 208.6231f, 1f);
 
 		mySprite.transform.position = newScale;

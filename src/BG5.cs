@@ -33,7 +33,7 @@ public class BG5 : MonoBehaviour
 		ScreenSizeWidth = OT.view.worldRect.width;
 
 		Vector3 newScale = new Vector3(ScreenSizeWidth, 150f, 0);
-		mySprite.size = (Vector2)newScale;
+		mySprite.size = newScale;
 		newScale = new Vector3(0f, 293.5737f, 1f);
 
 		mySprite.transform.position = newScale;

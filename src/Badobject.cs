@@ -64,7 +64,7 @@ public class Badobject : MonoBehaviour
 		// The truncated value picks 1 to 5. For example, 0.43 gives 3.15, which becomes 3.
 		BadobjectAnim.type = (int)(UnityEngine.Random.value*5+1);
 		
-		mySprite.position = (Vector2) Parent.transform.position;
+		mySprite.position = Parent.transform.position;
 		falling = false;
 	}
 
@@ -89,7 +89,7 @@ public class Badobject : MonoBehaviour
 	private void UpdateMovement()
 	{
 		if(!falling){
-			mySprite.position = (Vector2) Parent.transform.position;
+			mySprite.position = Parent.transform.position;
 		}
 		else{
 			movement = new Vector3(0,-1f,0);

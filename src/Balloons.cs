@@ -25,7 +25,7 @@ public class Balloons : MonoBehaviour
 			c = numberBalloons - numberBalloons%10;
 			mainJ02.BalloonCount = c;
 			// Only full rows of 10 are created. For example, 25 gives 2 rows.
-			int numberRows = (int)c/10;
+			int numberRows = c/10;
 			
 			float balloonYstart = 1.0f;
 			float balloonXstart = 0.95f;

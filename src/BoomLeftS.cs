@@ -13,7 +13,7 @@ public class BoomLeftS : MonoBehaviour
 	void Awake()
 	{
 		thisGameObject = this.gameObject;
-		thisRenderer = this.renderer as Renderer;
+		thisRenderer = this.renderer;
 	}
 
 	// Use this for initialization

@@ -25,7 +25,7 @@ public class CannonBallLeftS : MonoBehaviour
     void Awake()
     {
         thisGameObject = this.gameObject;
-        thisRenderer = this.renderer as Renderer;
+        thisRenderer = this.renderer;
     }
 
 	// Use this for initialization

@@ -25,7 +25,7 @@ public class CannonBallRightS : MonoBehaviour
 	void Awake()
 	{
 		thisGameObject = this.gameObject;
-		thisRenderer = this.renderer as Renderer;
+		thisRenderer = this.renderer;
 	}
 	
 	// Use this for initialization

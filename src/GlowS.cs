@@ -41,7 +41,7 @@ public class GlowS : MonoBehaviour
 	{
 		// show is never set here, so it stays false and the glow is destroyed once it falls below
 		// the view. Screen.height / 40 is integer division: 800 pixels gives 20 units.
-		if (this.thisGameObject.transform.position.y < OT.view.position.y - (float)(Screen.height / 40) && !this.show)
+		if (this.thisGameObject.transform.position.y < OT.view.position.y - Screen.height / 40 && !this.show)
 		{
 			this.Kill();
 		}

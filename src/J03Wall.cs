@@ -32,11 +32,11 @@ public class J03Wall : MonoBehaviour
 				// Random.value·2 ≤ 1 chooses text1 about half the time.
 				if(Random.value*2 <= 1) //Aleatorio entre dos texturas
 				{
-					 ((Transform)prefab).renderer.material.mainTexture = text1;
+					 prefab.renderer.material.mainTexture = text1;
 				}
 				else
 				{
-					 ((Transform)prefab).renderer.material.mainTexture = text2;
+					 prefab.renderer.material.mainTexture = text2;
 				}
 					
             this.objectQueue.Enqueue((Transform)Transform.Instantiate(this.prefab));//Itinciamos el prefab
@@ -90,11 +90,11 @@ public class J03Wall : MonoBehaviour
 
 			if(Random.value*2 <= 1) //Aleatorio entre dos texturas
 			{
-				((Transform)o).renderer.material.mainTexture = text1;
+				o.renderer.material.mainTexture = text1;
 			}
 			else
 			{
-				((Transform)o).renderer.material.mainTexture = text2;
+				o.renderer.material.mainTexture = text2;
 			}
 			o.localPosition = this.nextPosition; //se establece la posición original del objeto		
 			this.nextPosition.x += o.localScale.x; //se le aumenta la posición x

@@ -23,7 +23,7 @@ public class PaloDJ02 : MonoBehaviour
 	
 	private void InitBG ()
 	{
-		Vector3 pos = new Vector3( OT.view.worldRect.x + BGJ02.ScreenSizeWidth-0.5f, 0.0f, (float)mySprite.depth );
+		Vector3 pos = new Vector3( OT.view.worldRect.x + BGJ02.ScreenSizeWidth-0.5f, 0.0f, mySprite.depth );
 		mySprite.transform.position = pos;
 	}
 }

@@ -47,7 +47,7 @@ public class PickupS : MonoBehaviour
             this.show = false;
         }
         // Removed once it falls Screen.height / 40 units (integer division) below the view centre.
-        if (this.mySprite.position.y < OT.view.position.y - (float)(Screen.height / 40))
+        if (this.mySprite.position.y < OT.view.position.y - Screen.height / 40)
 		{
 			this.Kill();
 		}

@@ -65,8 +65,8 @@ public class PrincessS : MonoBehaviour
             for (int i = 0; i < this.numberFW; i++)
             {
                 this.FW[i] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("J01/Fireworks"));
-                this.FW[i].GetComponent<FireWorksS>().Posx = (float)this.FWx[i];
-                this.FW[i].GetComponent<FireWorksS>().Posy = (float)this.FWy[i];
+                this.FW[i].GetComponent<FireWorksS>().Posx = this.FWx[i];
+                this.FW[i].GetComponent<FireWorksS>().Posy = this.FWy[i];
             }
         }
         SoundS.boolfireworks = true;

@@ -53,7 +53,7 @@ public class RatLeftS : MonoBehaviour
         }
         // Active only while within Screen.height / 40 units (integer division) of the view centre,
         // above or below.
-        if (UnityEngine.Mathf.Abs(OT.view.position.y - this.mySprite.position.y) < (float)(Screen.height / 40))
+        if (UnityEngine.Mathf.Abs(OT.view.position.y - this.mySprite.position.y) < Screen.height / 40)
         {
             this.moveDirX++;
             // Once set, falling is never cleared, so the rat keeps dropping.
@@ -64,7 +64,7 @@ public class RatLeftS : MonoBehaviour
             }
         }
         // This uses Screen.height / 45, a smaller margin than the /40 used for activation.
-        if (this.mySprite.position.y < OT.view.position.y - (float)(Screen.height / 45) && !this.show)
+        if (this.mySprite.position.y < OT.view.position.y - Screen.height / 45 && !this.show)
 		{
 			this.Kill();
 		}

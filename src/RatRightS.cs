@@ -53,7 +53,7 @@ public class RatRightS : MonoBehaviour
         }
         // Moves only while within Screen.height / 40 units (integer division) of the view centre,
         // above or below.
-        if (UnityEngine.Mathf.Abs(OT.view.position.y - this.mySprite.position.y) < (float)(Screen.height / 40))
+        if (UnityEngine.Mathf.Abs(OT.view.position.y - this.mySprite.position.y) < Screen.height / 40)
         {
             this.moveDirX--;
             // Once falling is set it is never cleared, so a rat that passed the player keeps
@@ -65,7 +65,7 @@ public class RatRightS : MonoBehaviour
             }
         }
         // Removal uses Screen.height / 45, a smaller margin than the /40 activation check.
-        if (this.mySprite.position.y < OT.view.position.y - (float)(Screen.height / 45) && !this.show)
+        if (this.mySprite.position.y < OT.view.position.y - Screen.height / 45 && !this.show)
 		{
 			this.Kill();
 		}

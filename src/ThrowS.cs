@@ -72,7 +72,7 @@ public class ThrowS : MonoBehaviour {
 		thisGameObject.tag = "Enemy";
 		// Random.value is in [0,1], so type is 1–5, or 6 in the rare case the value is exactly 1.
 		ThrowAnims.type = (int)(Random.value*5.0f+1.0f);
-		mySprite.position = (Vector2)spawnPoint;
+		mySprite.position = spawnPoint;
 		falling = false;
 		
 	}
@@ -99,7 +99,7 @@ public class ThrowS : MonoBehaviour {
 		if (!falling) {
 			// While not falling, the object follows the boss every frame.
 			Vector3 v_diff = new Vector3(Parent.transform.position.x - 0.7f, Parent.transform.position.y - 0.2f, Parent.transform.position.z);
-			mySprite.position = (Vector2)v_diff;
+			mySprite.position = v_diff;
 		}
 		else {
 		movement = new Vector3(0.0f, -2.0f, 0.0f);
