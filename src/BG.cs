@@ -41,8 +41,6 @@ public class BG : MonoBehaviour
 		
 		Vector3 newScale = new Vector3(ScreenSizeWidth, 20f, 0);
 		mySprite.size = newScale;
-		newScale = new Vector3(0f, 21f, 1f);
-		
-		mySprite.transform.position = newScale;
+		mySprite.transform.position = new Vector3(0f, 21f, 1f);
 	}
 }

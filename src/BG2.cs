@@ -42,8 +42,6 @@ public class BG2 : MonoBehaviour
 		// Width follows the view each frame. Height stays fixed at 150.
 		Vector3 newScale = new Vector3(ScreenSizeWidth, 150f, 0);
 		mySprite.size = newScale;
-		newScale = new Vector3(0f, 105.8369f, 1f);
-		
-		mySprite.transform.position = newScale;
+		mySprite.transform.position = new Vector3(0f, 105.8369f, 1f);
 	}
 }

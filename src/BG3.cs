@@ -40,8 +40,6 @@ public class BG3 : MonoBehaviour
 		// Width follows the view each frame. Height stays fixed at 20, placed at y 188.6731.
 		Vector3 newScale = new Vector3(ScreenSizeWidth, 20f, 0);
 		mySprite.size = newScale;
-		newScale = new Vector3(0f, 188.6731f, 1f);
-
-		mySprite.transform.position = newScale;
+		mySprite.transform.position = new Vector3(0f, 188.6731f, 1f);
 	}
 }

@@ -39,8 +39,6 @@ public class BG4 : MonoBehaviour
 		
 		Vector3 newScale = new Vector3(ScreenSizeWidth, 20f, 0);
 		mySprite.size = newScale;
-		newScale = new Vector3(0f, 208.6231f, 1f);
-
-		mySprite.transform.position = newScale;
+		mySprite.transform.position = new Vector3(0f, 208.6231f, 1f);
 	}
 }

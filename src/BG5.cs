@@ -34,8 +34,6 @@ public class BG5 : MonoBehaviour
 
 		Vector3 newScale = new Vector3(ScreenSizeWidth, 150f, 0);
 		mySprite.size = newScale;
-		newScale = new Vector3(0f, 293.5737f, 1f);
-
-		mySprite.transform.position = newScale;
+		mySprite.transform.position = new Vector3(0f, 293.5737f, 1f);
 	}
 }

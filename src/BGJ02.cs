@@ -32,8 +32,8 @@ public class BGJ02 : MonoBehaviour
 		ScreenSizeHeight = OT.view.worldRect.height;
 		ScreenSizeWidth = OT.view.worldRect.width;
 		
-		Vector3 ScreemSizeRatio = new Vector3(ScreenSizeWidth,ScreenSizeHeight,0);
-		mySprite.size = ScreemSizeRatio;
+		Vector3 ScreenSize = new Vector3(ScreenSizeWidth,ScreenSizeHeight,0);
+		mySprite.size = ScreenSize;
 	}
 	
 	/// <summary>

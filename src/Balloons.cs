@@ -6,7 +6,7 @@ using UnityEngine;
 public class Balloons : MonoBehaviour 
 {
 	public OTSprite balloonPrototype;
-	private int c;
+	private int balloonsLeft;
 	
 	public int numberBalloons; 	//numero de globos
 	public static int numberStars;		//numero de estrellas (interno)
@@ -22,10 +22,10 @@ public class Balloons : MonoBehaviour
 		GameObject group = GameObject.Find("Balloons");
 		if( group != null )
 		{
-			c = numberBalloons - numberBalloons%10;
-			mainJ02.BalloonCount = c;
+			balloonsLeft = numberBalloons - numberBalloons%10;
+			mainJ02.BalloonCount = balloonsLeft;
 			// Only full rows of 10 are created. For example, 25 gives 2 rows.
-			int numberRows = c/10;
+			int numberRows = balloonsLeft/10;
 			
 			float balloonYstart = 1.0f;
 			float balloonXstart = 0.95f;
@@ -51,7 +51,7 @@ public class Balloons : MonoBehaviour
 						numberStars ++;
 					}
 					
-					c--;
+					balloonsLeft--;
 					balloon.transform.parent = group.transform;
 				}
 			}
@@ -68,9 +68,9 @@ public class Balloons : MonoBehaviour
 		else{
 			withStar = false;
 		}
-		// A star is forced when the stars still needed equal the balloons left (c counts the
-		// current one).
-		if((maxStars-numberStars) == c){ withStar = true; }
+		// A star is forced when the stars still needed equal the balloons left (balloonsLeft
+		// counts the current one).
+		if((maxStars-numberStars) == balloonsLeft){ withStar = true; }
 	}
 
 	private void Initialize (){

@@ -47,8 +47,8 @@ public class CannonLeftS : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		if (show){
-			Vector3 movement = new Vector3(Posx, Posy, 0.0f);
-			mySprite.transform.position = movement;
+			Vector3 position = new Vector3(Posx, Posy, 0.0f);
+			mySprite.transform.position = position;
 			show = false;
 		}
 		// Relies on CannonLeftAnims still having fire set; if its Update runs first in the same

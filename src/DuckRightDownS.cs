@@ -28,8 +28,8 @@ public class DuckRightDownS : MonoBehaviour {
 		moveDirX = 0;
 		moveDirY = 0;
 		if (show) {
-			Vector3 movement = new Vector3(Posx, Posy, 0.0f);
-			mySprite.transform.position = movement;
+			Vector3 position = new Vector3(Posx, Posy, 0.0f);
+			mySprite.transform.position = position;
 			show=false;	
 			SoundS.boolquack = true;
 		}

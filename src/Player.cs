@@ -116,10 +116,10 @@ public class Player : MonoBehaviour
         {
             // The camera sits 6 units above the player, stays centred at x = 0, and is pulled back
             // to z = -1000.
-            Vector3 vector = new Vector3(this.thisTransform.position.x, this.thisTransform.position.y + 6f, this.thisTransform.position.z);
-            vector.z = -1000f;
-            vector.x = 0f;
-            OT.view.position = vector;
+            Vector3 viewPosition = new Vector3(this.thisTransform.position.x, this.thisTransform.position.y + 6f, this.thisTransform.position.z);
+            viewPosition.z = -1000f;
+            viewPosition.x = 0f;
+            OT.view.position = viewPosition;
         }
     }
 

@@ -24,8 +24,8 @@ public class RopeS : MonoBehaviour {
     {   
         if (show) {
             // Only Posy is used here: the rope is always placed at x = 0, whatever Posx holds.
-            Vector3 v_diff = new Vector3(0,Posy , 0.0f);
-            mySprite.transform.position = v_diff;
+            Vector3 position = new Vector3(0,Posy , 0.0f);
+            mySprite.transform.position = position;
             show = false;
         }
 

@@ -20,8 +20,8 @@ public class StormS : MonoBehaviour {
 	
 	
 	void Start () {
-		Vector3 v_diff = new Vector3(Posx,Posy, 0.0f);
-		thisGameObject.transform.position = v_diff;
+		Vector3 position = new Vector3(Posx,Posy, 0.0f);
+		thisGameObject.transform.position = position;
 	}
 	
 	

@@ -98,8 +98,8 @@ public class ThrowS : MonoBehaviour {
 	void UpdateMovement() {
 		if (!falling) {
 			// While not falling, the object follows the boss every frame.
-			Vector3 v_diff = new Vector3(Parent.transform.position.x - 0.7f, Parent.transform.position.y - 0.2f, Parent.transform.position.z);
-			mySprite.position = v_diff;
+			Vector3 position = new Vector3(Parent.transform.position.x - 0.7f, Parent.transform.position.y - 0.2f, Parent.transform.position.z);
+			mySprite.position = position;
 		}
 		else {
 		movement = new Vector3(0.0f, -2.0f, 0.0f);

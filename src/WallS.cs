@@ -16,8 +16,8 @@ public class WallS : MonoBehaviour {
 	}
 	void Start() {
 		mySprite = GetComponent<OTAnimatingSprite>();
-		Vector3 v_diff = new Vector3(Posx,Posy, 0.0f);
-        mySprite.transform.position = v_diff;
+		Vector3 position = new Vector3(Posx,Posy, 0.0f);
+        mySprite.transform.position = position;
 	}
 	
 

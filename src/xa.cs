@@ -32,7 +32,7 @@ public class xa : MonoBehaviour {
 	public static int maximumheight;
 	public GUISkin myskin;
 	public static int facingDir;
-	public static float touchy;
+	public static float touchx;
 	private bool touched;
 	public static Vector3 acc;
 
@@ -82,7 +82,7 @@ public class xa : MonoBehaviour {
 		playerHitboxY=1;
 		// 1 is the starting facing direction. Its meaning is set by the scripts that read it.
 		facingDir=1;
-		touchy=0;
+		touchx=0;
 		alive=true;
 	}
 
@@ -131,10 +131,10 @@ public class xa : MonoBehaviour {
 		if(Input.touchCount==1)
 		{
 			// Only the start of a touch records its x. Moving or releasing the finger does not
-			// change touchy.
+			// change touchx.
 			if (Input.GetTouch(0).phase.Equals(TouchPhase.Began))
 			{
-				touchy=Input.GetTouch(0).position.x;
+				touchx=Input.GetTouch(0).position.x;
 				touched=true;
 			}
 		}
@@ -161,7 +161,7 @@ public class xa : MonoBehaviour {
 		// Because && binds tighter than ||, the touch term counts only when a touch has been
 		// recorded and its x lies right of the screen's middle. For example, with a width of 720 a
 		// touch at x 400 climbs and one at 300 does not.
-		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow) || touchy>Screen.width/2 && touched)
+		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow) || touchx>Screen.width/2 && touched)
 		{
 			if (!LevelDone)
 			{
