@@ -38,9 +38,9 @@ public class MenuPausa : MonoBehaviour
 		// GUIscript turns the GUI off behind the panel; the panel's own buttons stay live.
 		GUI.enabled = true;
 
-		// Authored for the 800x1200 portrait layout, as Puntuacion2.
-		float SW = (float)(Screen.width / 800.0);
-		float SH = (float)(Screen.height / 1200.0);
+		// Authored for the portrait layout that GUIscript sets (800x1200), as Puntuacion2.
+		float SW = Screen.width / VariablesGlobales.horizontal;
+		float SH = Screen.height / VariablesGlobales.vertical;
 
 		if (GUI.Button(new Rect(308 * SW, 300 * SH, 185 * SW, 220 * SH), string.Empty, continueB))
 		{

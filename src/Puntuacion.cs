@@ -26,9 +26,9 @@ public class Puntuacion : MonoBehaviour
 
 	public void DrawMenu()
 	{
-		// Positions as in Puntuacion2, on the 800x1200 portrait layout.
-		float SW = (float)(Screen.width / 800.0);
-		float SH = (float)(Screen.height / 1200.0);
+		// Positions as in Puntuacion2, on the portrait layout that GUIscript sets (800x1200).
+		float SW = Screen.width / VariablesGlobales.horizontal;
+		float SH = Screen.height / VariablesGlobales.vertical;
 
 		// One star for each star won; a lost level (star 0) shows none.
 		for (int i = 0; i < VariablesGlobales.star; i++)
